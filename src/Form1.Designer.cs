@@ -165,7 +165,6 @@ namespace LansaTra.FastUserDeletion
             this.cbSourceServer.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.cbSourceServer.Name = "cbSourceServer";
             this.cbSourceServer.Size = new System.Drawing.Size(433, 28);
-            this.cbSourceServer.Sorted = true;
             this.cbSourceServer.TabIndex = 3;
             this.cbSourceServer.SelectionChangeCommitted += new System.EventHandler(this.cbServerName_SelectionChangeCommitted);
             this.cbSourceServer.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cbServer_KeyDown);

@@ -541,6 +541,8 @@ namespace LansaTra.FastUserDeletion
 
                 comboBox.Items.Insert(0, server);
                 comboBox.SelectedIndex = 0;
+                _recentServers.Insert(0, server);
+                Properties.Settings.Default.RECENT_SERVERS = Newtonsoft.Json.JsonConvert.SerializeObject(_recentServers);
             }
         }
 
@@ -677,6 +679,11 @@ namespace LansaTra.FastUserDeletion
                 txtSourceVaultDatabase.Tag = txtSourceVaultDatabase.Text;
                 txtSourceStoreDatabase.Text = Properties.Settings.Default.SourceStoreDatabase;
                 txtSourceStoreDatabase.Tag = txtSourceStoreDatabase.Text;
+
+                // The remembered servers, then the entry that opens Browse for servers.
+                _recentServers.AddRange(Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(Properties.Settings.Default.RECENT_SERVERS));
+                cbSourceServer.Items.AddRange(_recentServers.ToArray());
+                cbSourceServer.Items.Add("<Browse for servers...>");
             }
             catch
             {
@@ -1205,8 +1212,16 @@ namespace LansaTra.FastUserDeletion
 
         #endregion License
 
+        // Fill whichever of server and databases is blank from the shared folder's Vault .INI file;
+        // what the user typed stays.
         private void CompleteSettings()
         {
+            if (string.IsNullOrWhiteSpace(txtSourceSharedFolder.Text)) return;
+            var oVaultSettings = GetVaultSettings(VaultIniFile(txtSourceSharedFolder.Text));
+            if (oVaultSettings == null) return;
+            if (string.IsNullOrWhiteSpace(cbSourceServer.Text)) cbSourceServer.Text = oVaultSettings.ServerName;
+            if (string.IsNullOrWhiteSpace(txtSourceVaultDatabase.Text)) txtSourceVaultDatabase.Text = oVaultSettings.VaultDatabaseName;
+            if (string.IsNullOrWhiteSpace(txtSourceStoreDatabase.Text)) txtSourceStoreDatabase.Text = oVaultSettings.StoreDatabaseName;
         }
 
         // Copy the log to the clipboard.
