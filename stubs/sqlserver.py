@@ -37,15 +37,22 @@ def unquote(name):
 
 
 def split_sql(text):
-    """Splits at GO lines and at semicolons that stand outside quotes and brackets."""
+    """Splits at GO lines and at semicolons that stand outside quotes and brackets, dropping
+    -- comments."""
     statements = []
     for batch in re.split(r"(?im)^\s*go\s*$", text):
-        current, quote = "", None
-        for ch in batch:
+        current, quote, comment = "", None, False
+        for i, ch in enumerate(batch):
+            if comment:
+                comment = ch != "\n"
+                continue
             if quote:
                 quote = None if ch == quote else quote
             elif ch in "'\"[":
                 quote = "]" if ch == "[" else ch
+            elif batch.startswith("--", i):
+                comment = True
+                continue
             elif ch == ";":
                 statements.append(current)
                 current = ""
