@@ -28,6 +28,7 @@ namespace FastUserDeletion.Tests
         public static FormDriver FirstStart()
         {
             Settings.Default.Reset();
+            Settings.Default.Reload();
             return new FormDriver();
         }
 
@@ -93,12 +94,13 @@ namespace FastUserDeletion.Tests
             };
         }
 
-        // Types into the dialog's text box of that name, then clicks the button.
-        public static Action<Form> Type(string textBox, string text, string button)
+        // Types into the dialog's text boxes (name, text, name, text...), then clicks the button.
+        public static Action<Form> Fill(string button, params string[] namesAndTexts)
         {
             return dialog =>
             {
-                All<TextBox>(dialog).Single(t => t.Name == textBox).Text = text;
+                for (var i = 0; i < namesAndTexts.Length; i += 2)
+                    All<TextBox>(dialog).Single(t => t.Name == namesAndTexts[i]).Text = namesAndTexts[i + 1];
                 Press(button)(dialog);
             };
         }
