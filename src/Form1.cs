@@ -680,8 +680,9 @@ namespace LansaTra.FastUserDeletion
                 txtSourceStoreDatabase.Text = Properties.Settings.Default.SourceStoreDatabase;
                 txtSourceStoreDatabase.Tag = txtSourceStoreDatabase.Text;
 
-                // The remembered servers, then the entry that opens Browse for servers.
-                _recentServers.AddRange(Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(Properties.Settings.Default.RECENT_SERVERS));
+                // The remembered servers (none while the setting is blank), then the entry that opens
+                // Browse for servers.
+                _recentServers.AddRange(Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(Properties.Settings.Default.RECENT_SERVERS) ?? new List<string>());
                 cbSourceServer.Items.AddRange(_recentServers.ToArray());
                 cbSourceServer.Items.Add("<Browse for servers...>");
             }

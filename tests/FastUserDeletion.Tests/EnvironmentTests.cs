@@ -46,32 +46,37 @@ namespace FastUserDeletion.Tests
         public void ServerListRemembersBrowsedServersAndForgetsDeletedOnes()
         {
             using (var first = FormDriver.FirstStart())
-                Assert.Equal(new object[] { "<Browse for servers...>" }, first.Get<ComboBox>("cbSourceServer").Items.Cast<object>());
-            Settings.Default.RECENT_SERVERS = "[\"SRV1\",\"SRV2\"]";
-            Settings.Default.Save();
+                first.Call("Form1_FormClosed", first.Form, new FormClosedEventArgs(CloseReason.UserClosing));
             using (var driver = new FormDriver())
             {
                 var box = driver.Get<ComboBox>("cbSourceServer");
-                Assert.Equal(new object[] { "SRV1", "SRV2", "<Browse for servers...>" }, box.Items.Cast<object>());
+                Assert.Equal(new object[] { "<Browse for servers...>" }, box.Items.Cast<object>());
 
-                box.SelectedIndex = 2;
+                box.SelectedIndex = 0;
                 FormDriver.Answer(() => driver.Call("cbServerName_SelectionChangeCommitted", box, EventArgs.Empty), FormDriver.Press("Cancel"));
-                Assert.Equal(3, box.Items.Count);
+                Assert.Single(box.Items);
 
-                box.SelectedIndex = 2;
-                var shown = FormDriver.Answer(() => driver.Call("cbServerName_SelectionChangeCommitted", box, EventArgs.Empty),
-                    FormDriver.Fill("OK", "txtServerName", "NEWSRV"));
-                Assert.Contains("No SQL Server instances were found.", shown[0]);
-                Assert.Equal("NEWSRV", box.SelectedItem);
-                Assert.Equal(0, box.SelectedIndex);
-
-                box.SelectedIndex = 2;
-                driver.Call("cbServer_KeyDown", box, new KeyEventArgs(Keys.Delete));
-                Assert.Equal(new object[] { "NEWSRV", "SRV1", "<Browse for servers...>" }, box.Items.Cast<object>());
+                foreach (var server in new[] { "SRV1", "NEWSRV", "srv1" })
+                {
+                    box.SelectedIndex = box.Items.Count - 1;
+                    var shown = FormDriver.Answer(() => driver.Call("cbServerName_SelectionChangeCommitted", box, EventArgs.Empty),
+                        FormDriver.Fill("OK", "txtServerName", server));
+                    Assert.Contains("No SQL Server instances were found.", shown[0]);
+                }
+                // A server already listed, in any case, is selected rather than added again.
+                Assert.Equal("SRV1", box.SelectedItem);
                 driver.Call("Form1_FormClosed", driver.Form, new FormClosedEventArgs(CloseReason.UserClosing));
             }
             using (var next = new FormDriver())
-                Assert.Equal(new object[] { "NEWSRV", "SRV1", "<Browse for servers...>" }, next.Get<ComboBox>("cbSourceServer").Items.Cast<object>());
+            {
+                var box = next.Get<ComboBox>("cbSourceServer");
+                Assert.Equal(new object[] { "NEWSRV", "SRV1", "<Browse for servers...>" }, box.Items.Cast<object>());
+                box.SelectedIndex = 1;
+                next.Call("cbServer_KeyDown", box, new KeyEventArgs(Keys.Delete));
+                next.Call("Form1_FormClosed", next.Form, new FormClosedEventArgs(CloseReason.UserClosing));
+            }
+            using (var last = new FormDriver())
+                Assert.Equal(new object[] { "NEWSRV", "<Browse for servers...>" }, last.Get<ComboBox>("cbSourceServer").Items.Cast<object>());
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -19,17 +20,26 @@ namespace FastUserDeletion.Tests
     {
         public readonly Form1 Form = new Form1();
 
+        // Each start reads the user settings from disk, as a new process of the program does.
         public FormDriver()
         {
+            Settings.Default.Reload();
             Call("Form1_Load", Form, EventArgs.Empty);
         }
 
-        // A first start: every user setting back to its default.
+        // A first start: no user settings saved yet.
         public static FormDriver FirstStart()
         {
-            Settings.Default.Reset();
-            Settings.Default.Reload();
+            foreach (var saved in SavedSettings("FastUserDeletion.Tests")) Directory.Delete(saved, true);
             return new FormDriver();
+        }
+
+        // Where Mono keeps the user settings of a program run with <config name>.config:
+        // <local application data>/<company>/<config name>_<evidence>_<hash>/user.config.
+        public static string[] SavedSettings(string configName)
+        {
+            var local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+            return Directory.GetDirectories(local).SelectMany(company => Directory.GetDirectories(company, configName + "_*")).ToArray();
         }
 
         public object Call(string method, params object[] args)

@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using System.Windows.Forms;
 using LansaTra.FastUserDeletion.Properties;
 using Xunit;
@@ -43,6 +45,24 @@ namespace FastUserDeletion.Tests
             {
                 Assert.Equal(FormWindowState.Maximized, third.Form.WindowState);
             }
+        }
+
+        // Only a process of the program itself reads its FastUserDeletion.exe.config, so this one
+        // is started as its users start it: nothing saved yet, then Cancel at the licence.
+        [Fact]
+        public void ProgramSavesItsWindowWhenTheLicenceIsCancelled()
+        {
+            foreach (var saved in FormDriver.SavedSettings("FastUserDeletion.exe")) Directory.Delete(saved, true);
+            using (var program = Process.Start("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FastUserDeletion.exe") + "\""))
+            {
+                Process.Start("xdotool", "search --sync --name \"^License Information$\" windowfocus --sync key Escape").WaitForExit(30000);
+                Assert.True(program.WaitForExit(30000));
+            }
+            var settings = XDocument.Load(Path.Combine(FormDriver.SavedSettings("FastUserDeletion.exe").Single(), "user.config"))
+                .Descendants("setting").ToDictionary(s => (string)s.Attribute("name"), s => s.Value.Trim());
+            Assert.Equal("Normal", settings["WindowState"]);
+            Assert.NotEqual("0, 0", settings["Size"]);
+            Assert.True(settings.ContainsKey("Location"));
         }
 
         [Fact]
