@@ -600,10 +600,10 @@ namespace LansaTra.FastUserDeletion
         // Execute one or more commands that do not return any rows.
         public void ExecuteNonQueryBatch(SqlConnection conn, string sqlStatements)
         {
-            // Splits at every line whose first non-blank text starts with "go" in any case,
-            // dropping the rest of that line; blank pieces are skipped. Each piece runs as its own
-            // command, so a failure stops the ones after it.
-            Regex regex = new Regex("^(\\s|\\t)*go(\\s\\t)?.*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            // Splits at every line whose first non-blank word is "go" in any case, dropping the
+            // rest of that line; "GOTO" or a name such as "GOAL" does not split. Blank pieces are
+            // skipped. Each piece runs as its own command, so a failure stops the ones after it.
+            Regex regex = new Regex("^(\\s|\\t)*go\\b.*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             string[] commands = regex.Split(sqlStatements);
             foreach (string commandString in commands)
             {

@@ -140,13 +140,13 @@ namespace FastUserDeletion.Tests
         }
 
         [Fact]
-        public void ExecuteNonQueryBatchRunsAScriptSplitAtGoLines()
+        public void ExecuteNonQueryBatchRunsAScriptSplitAtGoLinesOnly()
         {
             using (var server = new StandInServer())
             using (var driver = FormDriver.FirstStart())
             {
                 var conn = SqlLib.Connect(server.Name, "sa", StandInServer.Password, "SAMLTD");
-                driver.Form.ExecuteNonQueryBatch(conn, "CREATE TABLE NOTES (ID INT)\r\nGO\r\n  go -- second\nINSERT INTO NOTES VALUES (1)\nGO\nINSERT INTO NOTES VALUES (2)");
+                driver.Form.ExecuteNonQueryBatch(conn, "CREATE TABLE NOTES (ID INT,\r\nGOAL INT)\r\nGO\r\n  go -- second\nINSERT INTO NOTES VALUES (1, 0)\nGO\nINSERT INTO NOTES VALUES (2, 0)");
                 SqlLib.Disconnect(conn);
                 Assert.Equal(new[] { "1", "2" }, server.Query("SAMLTD", "SELECT ID FROM NOTES"));
             }
