@@ -478,7 +478,7 @@ namespace LansaTra.FastUserDeletion
 
         private void cbServer_KeyDown(object sender, KeyEventArgs e)
         {
-            var sender1 = (ComboBox)sender;
+            var comboBox = (ComboBox)sender;
 
             if (e.KeyCode != Keys.Delete)
             {
@@ -487,15 +487,15 @@ namespace LansaTra.FastUserDeletion
 
             // The last item is the browse entry, so Delete does nothing on it or when nothing is
             // selected.
-            if (sender1.SelectedIndex == -1 || sender1.SelectedIndex == sender1.Items.Count - 1)
+            if (comboBox.SelectedIndex == -1 || comboBox.SelectedIndex == comboBox.Items.Count - 1)
             {
                 return;
             }
 
             // Removed from the list and from the remembered servers; the setting reaches disk only
             // at the next Settings.Save, such as on close.
-            var server = sender1.GetItemText(sender1.SelectedItem);
-            sender1.Items.Remove(sender1.SelectedItem);
+            var server = comboBox.GetItemText(comboBox.SelectedItem);
+            comboBox.Items.Remove(comboBox.SelectedItem);
 
             if (_recentServers.Contains(server))
             {
@@ -793,10 +793,10 @@ namespace LansaTra.FastUserDeletion
             // its login is dropped.
             if (_sourceServer.Databases.Contains(connSource.Database))
             {
-                Database d = _sourceServer.Databases[connSource.Database];
-                if (d.Users.Contains(user.SourceLogin))
+                Database database = _sourceServer.Databases[connSource.Database];
+                if (database.Users.Contains(user.SourceLogin))
                 {
-                    d.Users[user.SourceLogin].DropIfExists();
+                    database.Users[user.SourceLogin].DropIfExists();
                 }
             }
         }
