@@ -1,13 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using LansaTra.Helpers;
-using Microsoft.SqlServer.Management.Smo;
-using Microsoft.SqlServer.Management.Common;
-using System.Xml.Serialization;
 
 namespace LansaTra.FastUserDeletion
 {
